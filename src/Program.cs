@@ -8,7 +8,7 @@ namespace LongPressEndKeyApp
     {
         static void Main(string[] args)
         {
-            Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"\Software\IxtaTec\LongPressEndKeyApp\");
+            Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"Software\IxtaTec\LongPressEndKeyApp\");
 
             // Missing values are created as empty strings so they can be filled in later.
             if ( key.GetValue("StartApp") == null  )
